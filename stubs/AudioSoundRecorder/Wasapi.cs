@@ -60,7 +60,7 @@ namespace AudioSoundRecorder
             return list[nIndex];
         }
 
-        /// <summary>The started devices attached to the mixer, in attach order.</summary>
+        /// <summary>The devices attached to the mixer, in attach order; a stopped one adds nothing.</summary>
         internal IEnumerable<WasapiDevice> AttachedDevices
         {
             get { return m_attached.Select(a => Get(a.Key, a.Value)); }
@@ -76,9 +76,7 @@ namespace AudioSoundRecorder
         public string DeviceGetDesc(int nIndex, enumWasapiDeviceTypes nType)
         {
             WasapiDevice device = Get(nIndex, nType);
-            if (device == null)
-                return "";
-            return device.Pathname == null ? "Speakers" : Path.GetFileNameWithoutExtension(device.Pathname);
+            return device == null ? "" : Path.GetFileNameWithoutExtension(device.Pathname);
         }
 
         public enumErrorCodes DeviceStartShared(int nIndex, enumWasapiDeviceTypes nType, enumWasapiChannelModes nMode, int nBufferMs, int nPeriodMs)
