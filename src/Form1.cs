@@ -71,8 +71,10 @@ namespace WasapiInputMixerRecorder
 
 
             //selects the first capture device on the capture devices list
-            comboCaptureDevices.SelectedIndex = 0;
-            comboLoopbackDevices.SelectedIndex = 0;
+            if (comboCaptureDevices.Items.Count > 0)
+                comboCaptureDevices.SelectedIndex = 0;
+            if (comboLoopbackDevices.Items.Count > 0)
+                comboLoopbackDevices.SelectedIndex = 0;
 
 
 
@@ -524,7 +526,8 @@ namespace WasapiInputMixerRecorder
 
             //updates the name of the detached capture device in the capture devices list
             strItem = audioSoundRecorder1.WASAPI.DeviceGetDesc(comboCaptureDevices.SelectedIndex, AudioSoundRecorder.enumWasapiDeviceTypes.ASWAPIDEVTP_RECORD);
-            comboCaptureDevices.Items[comboCaptureDevices.SelectedIndex] = strItem;
+            if (comboCaptureDevices.SelectedIndex >= 0)
+                comboCaptureDevices.Items[comboCaptureDevices.SelectedIndex] = strItem;
 
 
             //updates the list of devices attached to the Wasapi mixer
@@ -568,7 +571,8 @@ namespace WasapiInputMixerRecorder
 
             //updates the name of the detached loopback device in the loopback devices list
             strItem = audioSoundRecorder1.WASAPI.DeviceGetDesc(comboLoopbackDevices.SelectedIndex, AudioSoundRecorder.enumWasapiDeviceTypes.ASWAPIDEVTP_LOOPBACK);
-            comboLoopbackDevices.Items[comboLoopbackDevices.SelectedIndex] = strItem;
+            if (comboLoopbackDevices.SelectedIndex >= 0)
+                comboLoopbackDevices.Items[comboLoopbackDevices.SelectedIndex] = strItem;
 
 
             //updates the list of devices attached to the Wasapi mixer

@@ -56,6 +56,20 @@ namespace WasapiInputMixerRecorder.Tests
         }
 
         [Fact]
+        public void OneKindOfDeviceAloneLoadsAndAttaches()
+        {
+            foreach (string strKind in new[] { "record", "loopback" })
+                using (var driver = new FormDriver((strKind + "/Only", 0, 0)))
+                {
+                    driver.Click("buttonDetachCaptureDevice");
+                    driver.Click("buttonDetachLoopbackDevice");
+                    driver.Click(strKind == "record" ? "buttonAttachCaptureDevice" : "buttonAttachLoopbackDevice");
+                    Assert.Single(driver.Get<ListBox>("listBoxAttachedDevices").Items);
+                    Assert.Empty(driver.Messages);
+                }
+        }
+
+        [Fact]
         public void ChoosingAFormatRefillsTheEncodeModes()
         {
             using (var driver = new FormDriver(("record/Mic", 0, 0), ("loopback/Speakers", 0, 0)))
