@@ -124,11 +124,9 @@ namespace WasapiInputMixerRecorder
         /// </summary>
         string m_strOutputExtension = "";
 
+        // Handles returned by GraphicBarsManager.Create; they stay zero until Form1_Load creates
+        // the bars.
         private IntPtr m_hWndVuMeterLeft = IntPtr.Zero;
-        /// <summary>
-        /// Handles returned by GraphicBarsManager.Create; they stay zero until Form1_Load creates
-        /// the bars.
-        /// </summary>
         private IntPtr m_hWndVuMeterRight = IntPtr.Zero;
 
         private IntPtr CreateVuMeter(System.Windows.Forms.Label ctrlPosition)
@@ -696,15 +694,14 @@ namespace WasapiInputMixerRecorder
         /************************* Recorder events *************************/
         private void audioSoundRecorder1_VUMeterValueChange(object sender, AudioSoundRecorder.VUMeterValueChangeEventArgs e)
         {
-            // The peaks are cast to int for SetValue; the bars clip them to the 0..32767 range set
-            // in CreateVuMeter.
-            audioSoundRecorder1.GraphicBarsManager.SetValue(m_hWndVuMeterLeft, (int)e.nPeakLeft);
-            audioSoundRecorder1.GraphicBarsManager.SetValue(m_hWndVuMeterRight, (int)e.nPeakRight);
+            // The bars clip the peaks to the 0..32767 range set in CreateVuMeter.
+            audioSoundRecorder1.GraphicBarsManager.SetValue(m_hWndVuMeterLeft, e.nPeakLeft);
+            audioSoundRecorder1.GraphicBarsManager.SetValue(m_hWndVuMeterRight, e.nPeakRight);
         }
 
         private void audioSoundRecorder1_RecordingDuration(object sender, AudioSoundRecorder.RecordingDurationEventArgs e)
         {
-            this.labelDuration.Text = "Recording duration: " + audioSoundRecorder1.FromMsToFormattedTime(e.nDuration, false, true, ":", ".", 3); ;
+            this.labelDuration.Text = "Recording duration: " + audioSoundRecorder1.FromMsToFormattedTime(e.nDuration, false, true, ":", ".", 3);
         }
 
         private void audioSoundRecorder1_RecordingSize(object sender, AudioSoundRecorder.RecordingSizeEventArgs e)
